@@ -30,7 +30,7 @@ public static class StringUtil
       string word = words[i];
       while (true)
 	  {
-        if (sb.Length + word.Length <= ncol + 1)
+        if (sb.Length + word.Length <= ncol)
 	    {
           sb.Append(word);
           sb.Append(" ");
