@@ -74,7 +74,10 @@ class SqlServer
                             LoginAck(reply);
                         }
                         else if (type == 0x01)
-                            Query(reply, Encoding.Unicode.GetString(message, BitConverter.ToInt32(message, 0), message.Length - BitConverter.ToInt32(message, 0)));
+                        {
+                            int headers = BitConverter.ToInt32(message, 0);
+                            Query(reply, Encoding.Unicode.GetString(message, headers, message.Length - headers));
+                        }
                         else
                             continue;
                         Send(stream, reply.ToArray());
@@ -135,19 +138,17 @@ class SqlServer
 
     static void EnvChange(MemoryStream reply, byte type, string value)
     {
-        byte[] token = Token(0xE3, w => { w.Write(type); BVarChar(w, value); BVarChar(w, ""); });
-        reply.Write(token, 0, token.Length);
+        Token(reply, 0xE3, w => { w.Write(type); BVarChar(w, value); BVarChar(w, ""); });
     }
 
     static void LoginAck(MemoryStream reply)
     {
-        byte[] token = Token(0xAD, w => {
+        Token(reply, 0xAD, w => {
             w.Write((byte)1);
             w.Write(new byte[] { 0x74, 0, 0, 4 });
             BVarChar(w, "SQL Server stand-in");
             w.Write(new byte[] { 10, 50, 0x06, 0x40 });
         });
-        reply.Write(token, 0, token.Length);
         Done(reply, 0, 0);
     }
 
@@ -185,15 +186,13 @@ class SqlServer
     }
 
     // A token with a 2-byte length before its data.
-    static byte[] Token(byte type, Action<BinaryWriter> data)
+    static void Token(MemoryStream reply, byte type, Action<BinaryWriter> data)
     {
         var body = new MemoryStream();
         data(new BinaryWriter(body, Encoding.Unicode));
-        var token = new MemoryStream();
-        token.WriteByte(type);
-        token.Write(BitConverter.GetBytes((ushort)body.Length), 0, 2);
-        body.WriteTo(token);
-        return token.ToArray();
+        reply.WriteByte(type);
+        reply.Write(BitConverter.GetBytes((ushort)body.Length), 0, 2);
+        body.WriteTo(reply);
     }
 
     static void BVarChar(BinaryWriter w, string value)
