@@ -1,7 +1,7 @@
 // Stand-in for the CGI server that 017_part's CgiPost posts its form to, on this machine alone. It takes
 // HTTP on 127.0.0.1:8017 (or the port given as argument), where a client reaches it as its proxy
 // (http_proxy=http://127.0.0.1:8017), and answers every POST as a CGI script that echoes its form would:
-// each posted field, decoded, as a line name=value.
+// each posted field as a line name=value, the value URL-encoded, as CgiPost decodes the reply.
 using System;
 using System.IO;
 using System.Net;
@@ -39,7 +39,7 @@ class CgiServer
                 var answer = new StringBuilder();
                 var form = HttpUtility.ParseQueryString(new string(body));
                 foreach (string name in form)
-                    answer.Append(name + "=" + form[name] + "\n");
+                    answer.Append(name + "=" + HttpUtility.UrlEncode(form[name]) + "\n");
                 Write(stream, "HTTP/1.1 200 OK\r\nContent-Type: text/plain\r\nContent-Length: " + answer.Length +
                     "\r\nConnection: close\r\n\r\n" + answer);
             }

@@ -51,8 +51,8 @@ public class ServerTests
     public void CgiPostGetsTheNamesBack()
     {
         WithServer("mono stubs/bin/CgiServer.exe 8017", server => {
-            string output = Programs.Run("017_CgiPost", "Jürgen\nWeiß\n\n", "", "http_proxy=http://127.0.0.1:8017");
-            Assert.EndsWith("\nAntwort :\nvorname=Jürgen\nnachname=Weiß\n\n", output);
+            string output = Programs.Run("017_CgiPost", "Jürgen\nvon Weiß\n\n", "", "http_proxy=http://127.0.0.1:8017");
+            Assert.EndsWith("\nAntwort :\nvorname=Jürgen\nnachname=von Weiß\n\n", output);
             Assert.Equal("POST http://www.cgi-server.example/cgi-bin/survey/example/cgi.pl HTTP/1.1", server.StandardOutput.ReadLine());
         });
     }

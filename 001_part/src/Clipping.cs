@@ -38,6 +38,9 @@ public class Clipping : System.Windows.Forms.Form
         // Height is stretched 1.5 times; width stays at the bitmap's own size.
         g.DrawImage(bmp, new RectangleF(100, 50,
                          bmp.Width, 1.5f * bmp.Height));
+        bmp.Dispose();
+        grPath.Dispose();
+        pen.Dispose();
     }
     private static void Main()
     {

@@ -41,7 +41,7 @@ class Dauersender
 
 		// Empfang in Schleife
 		Thread.Sleep(1000);
-		stream.Read(lesepuffer,0,10); 
+		if (stream.Read(lesepuffer,0,10) == 0) break;
 		Console.WriteLine("Sendung " + (++sendungsnr) + ": " +
 				Encoding.ASCII.GetString(lesepuffer));
 		for (int i = 0; i < lesepuffer.Length; i++)

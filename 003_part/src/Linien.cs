@@ -13,6 +13,7 @@ class Linien : Form
         // The four points form three connected segments drawn as one path, so the round join
         // applies at the two interior corners.
         g.DrawLines(myPen, myArray); 
+        myPen.Dispose();
     }
     
     static void Main() {

@@ -27,6 +27,8 @@ class Figuren : Form
         // Fill before draw so the 15-pixel outline covers the fill's edge.
         grfx.FillPath(Brushes.BurlyWood, gp);
         grfx.DrawPath(pen, gp);
+        gp.Dispose();
+        pen.Dispose();
      }
 
     static void Main()

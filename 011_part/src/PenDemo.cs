@@ -9,7 +9,6 @@ class PenDemo : Form {
     }        
     protected override void OnPaint(PaintEventArgs e) {
        Pen p = Pens.Black, blackPen = p;
-       // The yellow pen is never disposed here.
        p = new Pen(Color.Yellow, 20);
        e.Graphics.DrawRectangle(p, 50, 50, 100, 100);
        e.Graphics.DrawRectangle(blackPen, 50, 50, 100, 100);
@@ -18,6 +17,7 @@ class PenDemo : Form {
        p.Alignment = PenAlignment.Inset;
        e.Graphics.DrawRectangle(p, 200, 50, 100, 100);       
        e.Graphics.DrawRectangle(blackPen, 200, 50, 100, 100);       
+       p.Dispose();
     }    
     static void Main() {
         Application.Run(new PenDemo());

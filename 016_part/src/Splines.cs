@@ -27,6 +27,7 @@ class Splines : Form
 
         // and we draw the curve
         g.DrawCurve (pen, point);
+        pen.Dispose ();
     }
 
     static void Main () 

@@ -18,16 +18,12 @@ class CgiPost {
     Console.WriteLine
       ("Geben Sie bitte Ihren Vornamen an");
     Console.Write ("Vorname: ");
-    string vorname =
-      HttpUtility.UrlEncode (Console.ReadLine (),
-                             Encoding.Default);
+    string vorname = Console.ReadLine ();
 
     Console.WriteLine
       ("Geben Sie bitte Ihren Nachnamen an");
     Console.Write ("Nachname: ");
-    string nachname =
-      HttpUtility.UrlEncode (Console.ReadLine (),
-                             Encoding.Default);
+    string nachname = Console.ReadLine ();
 
     values.Add ("vorname", vorname);
     values.Add ("nachname", nachname);
@@ -43,10 +39,9 @@ class CgiPost {
         ("http://www.cgi-server.example/cgi-bin/survey/example/cgi.pl",
          values);
 
-    // The reply is decoded with the system's default code page, the same one used when encoding
-    // the names.
+    // The reply is decoded as UTF-8, the same encoding UploadValues uses for the names.
     string cgiResponse =
-      HttpUtility.UrlDecode (cgiBytes, Encoding.Default);
+      HttpUtility.UrlDecode (cgiBytes, Encoding.UTF8);
     Console.WriteLine ("\nAntwort :\n{0}", 
                        cgiResponse);
 

@@ -19,11 +19,12 @@ public class DrawStringDemo : Form
           string str = "The quick brown fox jumped of the lazy dog.";
 
           // DrawRectangle's outline extends one pixel past the right and bottom edges.
-          grfx.DrawRectangle (new Pen (SystemColors.WindowText), rect) ;
+          grfx.DrawRectangle (SystemPens.WindowText, rect) ;
 
           // The rectangle overload wraps text at word boundaries within the 150-pixel width and
           // clips any line falling below the 70-pixel height.
           grfx.DrawString (str, font, SystemBrushes.WindowText, rect) ;
+          font.Dispose () ;
      }
      static void Main ()
      {

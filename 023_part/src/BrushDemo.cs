@@ -14,8 +14,8 @@ class BrushDemo : Form {
       // ellipse.
       Color           lucidGreen   = Color.FromArgb(50, 0, 255, 0);
       // Drawn before the ellipse so the translucent fill lies over it.
-      graph.DrawLine(new Pen(Color.Blue, 10), 20, 75, 260, 75);
-      graph.FillEllipse(new SolidBrush(lucidGreen), rect);
+      using (Pen bluePen = new Pen(Color.Blue, 10)) graph.DrawLine(bluePen, 20, 75, 260, 75);
+      using (SolidBrush brush = new SolidBrush(lucidGreen)) graph.FillEllipse(brush, rect);
    }
    static void Main() {
       Application.Run(new BrushDemo());

@@ -22,6 +22,7 @@ class BitmapDemo : Form
         // 200-pixel-wide bitmap becomes 300.
         RectangleF rect = new RectangleF(280, 10, 1.5f * bitmap.Width, bitmap.Height);
         gr.DrawImage(bitmap, rect);
+        bitmap.Dispose();
     }
 
     static void Main()

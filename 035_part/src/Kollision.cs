@@ -23,6 +23,7 @@ class Kollision : Form
     {
         Pen lightPen = new Pen(Color.Black, 5f);
         e.Graphics.DrawLine(lightPen, 0, 0, ClientSize.Width, ClientSize.Height);
+        lightPen.Dispose();
     }
 
     static void Main()

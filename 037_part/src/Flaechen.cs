@@ -19,6 +19,7 @@ class Flaechen : Form
 	g.FillPie(Brushes.Aquamarine, 10, 10, 200, 200, 0, 270);
 	// Outline is drawn after the fill so the 5-pixel pen stays visible on top.
 	g.DrawPie(p, 10, 10, 200, 200, 0, 270);
+	p.Dispose();
 	}
 	
 	static void Main()

@@ -36,6 +36,8 @@ public class Schluesselloch : Form {
         path.CloseFigure();
 
         g.DrawPath(pen, path);
+        path.Dispose();
+        pen.Dispose();
         
     }
 
