@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 
-public class Clipping : System.Windows.Forms.Form
+public class Clipping : Form
 {
     public Clipping()
     {
@@ -12,16 +12,16 @@ public class Clipping : System.Windows.Forms.Form
 
     protected override void OnPaint(PaintEventArgs e)
     {
-        System.Drawing.Graphics g = e.Graphics;
-        System.Drawing.Pen pen = new Pen(Color.Black, 10);
-        System.Drawing.Point point1 = new Point(150, 350);
-        System.Drawing.Point point2 = new Point(350, 350);
-        System.Drawing.Point point3 = new Point(200, 200);
-        System.Drawing.Point point4 = new Point(70, 10);
-        System.Drawing.Point point5 = new Point(430, 10);
-        System.Drawing.Point point6 = new Point(300, 200);
+        Graphics g = e.Graphics;
+        Pen pen = new Pen(Color.Black, 10);
+        Point point1 = new Point(150, 350);
+        Point point2 = new Point(350, 350);
+        Point point3 = new Point(200, 200);
+        Point point4 = new Point(70, 10);
+        Point point5 = new Point(430, 10);
+        Point point6 = new Point(300, 200);
 
-        System.Drawing.Point[] polyPoints = { point6, point2, point1, point3 };
+        Point[] polyPoints = { point6, point2, point1, point3 };
         GraphicsPath grPath = new GraphicsPath();
         grPath.AddLines(polyPoints);
         // The curve runs from point3 back to point6, so together with the lines (6→2→1→3) it forms
@@ -44,7 +44,7 @@ public class Clipping : System.Windows.Forms.Form
     }
     private static void Main()
     {
-        System.Windows.Forms.Application.Run(new Clipping());
+        Application.Run(new Clipping());
     }
 
 }

@@ -6,7 +6,7 @@ class Kollision : Form
     public Kollision()
     {
         Text = "Kollision";
-        Size = new System.Drawing.Size(270, 200);
+        Size = new Size(270, 200);
         // Without ResizeRedraw, resizing repaints only newly exposed strips, so the old diagonal
         // would stay and a new one would not span the window.
         ResizeRedraw = true;
