@@ -1,4 +1,4 @@
-using global::System;
+using System;
 
 internal class DuaLog
 {
