@@ -8,8 +8,7 @@ class PenDemo : Form {
         Size = new Size(350,240);
     }        
     protected override void OnPaint(PaintEventArgs e) {
-       Pen p = Pens.Black, blackPen = p;
-       p = new Pen(Color.Yellow, 20);
+       Pen blackPen = Pens.Black, p = new Pen(Color.Yellow, 20);
        e.Graphics.DrawRectangle(p, 50, 50, 100, 100);
        e.Graphics.DrawRectangle(blackPen, 50, 50, 100, 100);
        // Inset keeps the 20-unit stroke inside the 100x100 outline; the default Center alignment
