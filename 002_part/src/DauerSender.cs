@@ -28,7 +28,7 @@ class Dauersender
 		while (true)
 		{
 		// Zufallzahlfolge erzeugen
-			for (int i = 0; i < 10; i++)
+			for (int i = 0; i < schreibstring.Length; i++)
 			{
 				  // 48 is the ASCII code of '0', so adding Next(10) (0 to 9) gives a digit
 				  // character, e.g. 48 + 7 = 55, which is '7'.
@@ -41,7 +41,7 @@ class Dauersender
 
 		// Empfang in Schleife
 		Thread.Sleep(1000);
-		if (stream.Read(lesepuffer,0,10) == 0) break;
+		if (stream.Read(lesepuffer,0,lesepuffer.Length) == 0) break;
 		Console.WriteLine("Sendung " + (++sendungsnr) + ": " +
 				Encoding.ASCII.GetString(lesepuffer));
 		for (int i = 0; i < lesepuffer.Length; i++)
